@@ -582,7 +582,7 @@ public class positionAndRotation : Photon.MonoBehaviour
 				// When "Reklam" is 1, the interstitial ad is skipped.
 				if(PlayerPrefs.GetInt("Reklam") != 1)
 				{
-					HR_GameplayHandlerr.GetComponent<reward>().ShowInterstitial();
+					HR_GameplayHandlerr.GetComponent<heyzap_menu>().gecis_reklam();
 				}
 					
                 HR_GameplayHandlerr.gameObject.SetActive(false);
@@ -619,7 +619,7 @@ public class positionAndRotation : Photon.MonoBehaviour
                 earned.transform.GetComponent<Text>().text = "LOST";
 				if(PlayerPrefs.GetInt("Reklam") != 1)
 				{
-					HR_GameplayHandlerr.GetComponent<reward>().ShowInterstitial();
+					HR_GameplayHandlerr.GetComponent<heyzap_menu>().gecis_reklam();
 				}
                 HR_GameplayHandlerr.gameObject.SetActive(false);
                 car_camera.gameObject.SetActive(false);
