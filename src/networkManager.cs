@@ -51,7 +51,7 @@ public class networkManager : Photon.MonoBehaviour
         PhotonNetwork.autoJoinLobby = true;
         PlayerPrefs.SetInt("tournemen",0);
         PlayerPrefs.SetInt("quickrace",0);
-        PhotonNetwork.playerName = PlayerPrefs.GetString("OyuncuAdi");
+        PhotonNetwork.playerName = PlayerPrefs.GetString("isim");
     }
 
     public void quickRace()

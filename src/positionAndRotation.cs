@@ -214,7 +214,7 @@ public class positionAndRotation : Photon.MonoBehaviour
     void Start()
     {
          emrelik = true;
-        PlayerPrefs.SetInt("bass", 0);
+        PlayerPrefs.SetInt("basladi", 0);
         if (this.photonView.isMine.ToString() == "True")
         {
             // Araba is an index 0..6 taken from the spawned prefab's clone name. The same index
@@ -335,12 +335,13 @@ public class positionAndRotation : Photon.MonoBehaviour
         StartCoroutine(brivalix());
     }
     /// <summary>
-    /// Six seconds after "hazir", the finish line is allowed to spawn and driving is enabled. That
-    /// puts the start about 16 s after baslat begins.
+    /// Sets "emrecik", which lets traffic spawn and the cars' physics run. Six seconds later, the
+    /// finish line is allowed to spawn and driving is enabled. That puts the start about 16 s after
+    /// baslat begins.
     /// </summary>
     IEnumerator brivalix()
     {
-        PlayerPrefs.SetInt("hazir",1);
+        PlayerPrefs.SetInt("emrecik",1);
         yield return new WaitForSeconds(6f);
         finishs = true;
         this.transform.GetComponent<RCC_CarControllerV3>().canControl = true;
