@@ -27,7 +27,7 @@ public class giris_google : MonoBehaviour
 		GooglePlayGames.PlayGamesPlatform.Instance.SignOut();
 	}
     public void GirisYap(){
-        // On success the name is shown and saved under "isim"; failure is ignored.
+        // On success the name is shown and saved under "isim"; a failure tries again 3 s later.
         Social.localUser.Authenticate((bool success) =>
             {
                 if (success)
@@ -36,7 +36,7 @@ public class giris_google : MonoBehaviour
                     PlayerPrefs.SetString("isim", Social.localUser.userName);
                     StartCoroutine(Asycron());
                 }
-                else { }
+                else { StartCoroutine(bekle()); }
             });
         
     }

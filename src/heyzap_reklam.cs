@@ -21,6 +21,12 @@ public class heyzap_reklam : MonoBehaviour
     {
         Heyzap.HeyzapAds.Start("YOUR_HEYZAP_PUBLISHER_ID", Heyzap.HeyzapAds.FLAG_NO_OPTIONS);
         Heyzap.HZVideoAd.Fetch();
+        // A stored Reklam value of 1 turns these ads off.
+        if (PlayerPrefs.GetInt("Reklam") != 1)
+        {
+            StartCoroutine(reklamlar());
+            StartCoroutine(reklamlar2dk());
+        }
     }
     /// <summary>
     /// First video after 15 s with one 2 s retry.
