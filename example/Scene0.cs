@@ -30,9 +30,9 @@ public sealed class Scene0
         canvas = new GameObject("Canvas", typeof(Canvas), typeof(RectTransform)).transform;
         var scene = new Scene0
         {
+            network = new GameObject("networkManager", typeof(networkManager)).GetComponent<networkManager>(),
             handler = new GameObject("HR_MainMenuHandler", typeof(HR_MainMenuHandler)).GetComponent<HR_MainMenuHandler>(),
             menu = new GameObject("mainmenu", typeof(mainmenu)).GetComponent<mainmenu>(),
-            network = new GameObject("networkManager", typeof(networkManager)).GetComponent<networkManager>(),
             ads = new GameObject("heyzap_menu", typeof(heyzap_menu)).GetComponent<heyzap_menu>(),
             google = new GameObject("giris_google", typeof(giris_google)).GetComponent<giris_google>(),
         };
