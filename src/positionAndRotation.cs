@@ -215,6 +215,7 @@ public class positionAndRotation : Photon.MonoBehaviour
     {
          emrelik = true;
         PlayerPrefs.SetInt("basladi", 0);
+        PlayerPrefs.SetInt("emrecik", 0);
         if (this.photonView.isMine.ToString() == "True")
         {
             // Araba is an index 0..6 taken from the spawned prefab's clone name. The same index

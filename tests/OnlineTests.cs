@@ -74,6 +74,7 @@ public class OnlineTests : EngineTest
     {
         PlayerPrefs.SetInt("Oyun_modu", 5);
         PlayerPrefs.SetInt("basladi", 1);
+        PlayerPrefs.SetInt("emrecik", 1);
         InRoom(master);
         Application.LoadLevel(2);
         Tagged("gameOverCanvas", 0);
@@ -233,6 +234,7 @@ public class OnlineTests : EngineTest
         Engine.Frames(9, 1);
         Assert.NotNull(GameObject.FindWithTag("quickRace"));
         Assert.Null(GameObject.Find("araclar(Clone)"));
+        Assert.False(car.GetComponent<RCC_CarControllerV3>().engineRunning);
         Engine.Frames(2, 1);
         Assert.Null(GameObject.FindWithTag("quickRace"));
         var manken = GameObject.FindWithTag("manken");
