@@ -56,10 +56,10 @@ public class networkManager : Photon.MonoBehaviour
 
     public void quickRace()
     {
-        PhotonNetwork.Disconnect();
-        loadingscreen.SetActive(true);
         if (PlayerPrefs.GetInt("Currency") >= 500)
         {
+            PhotonNetwork.Disconnect();
+            loadingscreen.SetActive(true);
             PlayerPrefs.SetInt("Currency", PlayerPrefs.GetInt("Currency") - 500);
             PlayerPrefs.SetInt("quickrace",1);
             gameType = "quickRace";
@@ -166,7 +166,7 @@ public class networkManager : Photon.MonoBehaviour
 
 
 
-        options.customRoomProperties = new ExitGames.Client.Photon.Hashtable() { { RoomProperty.Mode, gameType }, { RoomProperty.Password, password2 }, { RoomProperty.odaadi, roomName2 } };
+        options.customRoomProperties = new ExitGames.Client.Photon.Hashtable() { { RoomProperty.Mode, gameType }, { RoomProperty.Password, sifreOzeti(roomName2, password2) }, { RoomProperty.odaadi, roomName2 } };
         options.customRoomPropertiesForLobby = new string[] { RoomProperty.Password, RoomProperty.Mode, RoomProperty.odaadi };
 
         if (creat == false)
@@ -189,13 +189,13 @@ public class networkManager : Photon.MonoBehaviour
         if (gameType == "vs")
         { 
 
-            vsJoin();
             creat = true;
+            vsJoin();
         }
         else
         {
-            qtJoin();
             creat = true;
+            qtJoin();
         }
       
        
@@ -338,7 +338,7 @@ public class networkManager : Photon.MonoBehaviour
         foreach (RoomInfo room in PhotonNetwork.GetRoomList())
         {
             Debug.Log("333sikik sie");
-            if (room.customProperties.ContainsValue("vs"))
+            if (room.customProperties.ContainsValue("vs") && say < roomList.transform.childCount)
             {   Debug.Log("333sikik kaan");
                 roomList.transform.GetChild(say).GetComponent<Text>().text = room.name;
                 roomList.transform.GetChild(say).GetChild(0).GetComponent<Text>().text = "join";
@@ -387,6 +387,14 @@ public class networkManager : Photon.MonoBehaviour
     public void sifreDegis()
     {
         field.GetComponent<InputField>().text = sifrepanel.GetComponent<InputField>().text;
+    }
+
+    /// <summary>
+    /// The lobby lists this digest of the room's name and password, never the password itself.
+    /// </summary>
+    public static string sifreOzeti(string oda, string sifre)
+    {
+        return System.BitConverter.ToString(System.Security.Cryptography.SHA256.Create().ComputeHash(System.Text.Encoding.UTF8.GetBytes(oda + "\n" + sifre)));
     }
 
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using ExitGames.Client.Photon;
 using Heyzap.Internal;
@@ -119,7 +120,8 @@ public class OnlineTests : EngineTest
         Assert.Equal(scene, Application.loadedLevel);
         Assert.Equal(master, PhotonNetwork.isMasterClient);
         Assert.Equal(coins >= 500 ? 5 : 0, PlayerPrefs.GetInt("Oyun_modu"));
-        Assert.Equal(coins >= 500 ? ClientState.Joined : ClientState.Disconnected, PhotonNetwork.connectionStateDetailed);
+        Assert.Equal(coins >= 500 ? ClientState.Joined : ClientState.PeerCreated, PhotonNetwork.connectionStateDetailed);
+        Assert.Equal(coins >= 500, lobby.network.loadingscreen.activeSelf);
     }
 
     [Theory]
@@ -140,12 +142,16 @@ public class OnlineTests : EngineTest
     }
 
     [Theory]
-    [InlineData("1234", 2, false)]
-    [InlineData("0000", 1, true)]
-    public void VersusListsFriendsRoomAndJoinsItByNameAndPasswordOrCreatesOne(string password, int friendsPlayers, bool created)
+    [InlineData("1234", 2, false, 0)]
+    [InlineData("0000", 1, true, 3)]
+    public void VersusListsFriendsRoomAndJoinsItByNameAndPasswordOrCreatesOne(string password, int friendsPlayers, bool created, int others)
     {
         var lobby = Lobby();
-        Waiting("kaan", new Hashtable { { "MO", "vs" }, { "PA", "1234" }, { "VS", "kaan" } });
+        Waiting("kaan", new Hashtable { { "MO", "vs" }, { "PA", networkManager.sifreOzeti("kaan", "1234") }, { "VS", "kaan" } });
+        for (int i = 0; i < others; i++) Waiting("oda" + i, new Hashtable { { "MO", "vs" } });
+        var errors = new StringWriter();
+        var stderr = Console.Error;
+        Console.SetError(errors);
         lobby.network.vs();
         Engine.Frames(3, 0.1f);
         var row = lobby.network.roomList.GetChild(0);
@@ -159,9 +165,12 @@ public class OnlineTests : EngineTest
         lobby.network.sifre();
         lobby.network.vsJoinOrCreate();
         Engine.Frames(6, 0.1f);
+        Console.SetError(stderr);
+        Assert.Equal("", errors.ToString());
         Assert.Equal(friendsPlayers, PhotonNetwork.cloudRooms[0].playerCount);
         Assert.Equal(created, PhotonNetwork.isMasterClient);
         Assert.Equal(2, Application.loadedLevel);
+        Assert.DoesNotContain(password, PhotonNetwork.GetRoomList().SelectMany(r => r.customProperties.Values));
     }
 
     [Fact]

@@ -133,14 +133,17 @@ public static class PhotonNetwork
         return true;
     }
 
-    /// <summary>Lists a new room with the options' properties; its creator is the master client.</summary>
+    /// <summary>Lists a new room with those of the options' properties that are named for the lobby (the
+    /// only ones a lobby client sees and a random join matches); its creator is the master client.</summary>
     public static bool CreateRoom(string roomName, RoomOptions roomOptions, TypedLobby typedLobby)
     {
         if (!Connected()) return false;
         answers.Add(() =>
         {
-            var newRoom = new RoomInfo(string.IsNullOrEmpty(roomName) ? Guid.NewGuid().ToString() : roomName,
-                roomOptions.customRoomProperties ?? new ExitGames.Client.Photon.Hashtable())
+            var listed = new ExitGames.Client.Photon.Hashtable();
+            foreach (var key in roomOptions.customRoomPropertiesForLobby ?? new string[0])
+                if (roomOptions.customRoomProperties != null && roomOptions.customRoomProperties.TryGetValue(key, out var value)) listed[key] = value;
+            var newRoom = new RoomInfo(string.IsNullOrEmpty(roomName) ? Guid.NewGuid().ToString() : roomName, listed)
             { maxPlayers = roomOptions.maxPlayers, isVisible = roomOptions.isVisible };
             cloudRooms.Add(newRoom);
             Enter(newRoom, true);
