@@ -291,8 +291,8 @@ public class positionAndRotation : Photon.MonoBehaviour
             {
                 SeninAd = GameObject.FindGameObjectWithTag("RakipAd").GetComponent<Text>();
             }
-            BenimAd.text = "Racer1";
-            SeninAd.text = "Racer2";
+            BenimAd.text = "Racer2";
+            SeninAd.text = "Racer1";
         }
         if (PhotonNetwork.isMasterClient == true)
         {
@@ -451,7 +451,7 @@ public class positionAndRotation : Photon.MonoBehaviour
         {
             // Traffic is placed at z 64.21. The once2 flag keeps it to a single spawn even if the
             // instance is later destroyed.
-            TrafikArabalari = (GameObject)Instantiate(araclar, new Vector3(5, 0, 64.21f), new Quaternion(0, 0, 0, 0));
+            TrafikArabalari = (GameObject)Instantiate(araclar, new Vector3(5, 0, 64.21f), Quaternion.identity);
             TrafikArabalari.SetActive(true);
             once2 = false;
             trafiks = false;
@@ -459,7 +459,7 @@ public class positionAndRotation : Photon.MonoBehaviour
         if (finish_pref == null && finishs == true){
             // The finish line sits at z 928.61. The owned car counts as finished once its z
             // reaches the line's z, so the race length is measured from there to the start at z 0.
-            finish_pref = (GameObject)Instantiate(finish, new Vector3(0, 0, 928.61f), new Quaternion(0, 0, 0, 0));
+            finish_pref = (GameObject)Instantiate(finish, new Vector3(0, 0, 928.61f), Quaternion.identity);
             finish_pref.SetActive(true);
             finishs = false;
         }
@@ -607,8 +607,8 @@ public class positionAndRotation : Photon.MonoBehaviour
 					}
 				}
             // This branch runs on the remote copy, so the bitti checked here is the opponent's
-            // synced value. Nothing guards it against running again on later frames.
-            if (bitti == 1)
+            // synced value. oncex limits the lose screen and its interstitial to one run.
+            if (bitti == 1 && oncex == true)
             {
                 Bitcanvas.gameObject.GetComponent<Image>().enabled = true;
                 Bitcanvas.transform.GetChild(0).transform.GetComponent<Text>().enabled = true;
@@ -627,6 +627,7 @@ public class positionAndRotation : Photon.MonoBehaviour
                 car_camera.gameObject.SetActive(false);
                 Camera.main.GetComponent<RCCCarCamera>().enabled = false;
                 Time.timeScale = 0;
+                oncex = false;
             }
         }
         // These strings follow the GameObject.ToString format, "name (UnityEngine.GameObject)".
@@ -912,7 +913,7 @@ public class positionAndRotation : Photon.MonoBehaviour
                 if(deg == true)
                 {
                 this.transform.position = new Vector3(-1.2f,0.7f,0f);
-                this.transform.rotation = new Quaternion(0f,0f,0f,0f);
+                this.transform.rotation = Quaternion.identity;
                    deg = false; 
                 }
                     if (PlayerPrefs.GetInt("emrecik") == 1)

@@ -204,8 +204,8 @@ public class OnlineTests : EngineTest
         Assert.Equal(master ? "Racer1" : "Racer2", PhotonNetwork.playerName);
         Assert.Equal(key, PlayerPrefs.GetInt("Master"));
         Assert.Equal(master, car.basla2);
-        Assert.Equal("Racer1", Text("benimAdim"));
-        Assert.Equal("Racer2", Text("RakipAd"));
+        Assert.Equal(master ? "Racer1" : "Racer2", Text("benimAdim"));
+        Assert.Equal(master ? "Racer2" : "Racer1", Text("RakipAd"));
     }
 
     [Fact]
@@ -289,6 +289,8 @@ public class OnlineTests : EngineTest
         Assert.Equal("LOST", Text("earned"));
         Assert.False(Camera.main.GetComponent<RCCCarCamera>().enabled);
         Assert.Equal(0, Time.timeScale);
+        Engine.Frames(3, 0.1f);
+        Assert.Equal(1, HZLog.shown.Count(s => s == "interstitial"));
     }
 
     [Theory]
