@@ -11,5 +11,6 @@ public class heyzap_banner : MonoBehaviour
     }
     private void OnDisable()
     {
+        Heyzap.HZBannerAd.Hide();
     }
 }

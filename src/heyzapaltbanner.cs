@@ -15,15 +15,14 @@ public class heyzapaltbanner : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Calls show every frame while the canvas is enabled; hiding the canvas does not remove
-        // the banner.
+        // Calls show every frame while the canvas is enabled, and hide while it is not.
         if (gameObject.GetComponent<Canvas>().enabled)
         {
             Heyzap.HZBannerAd.ShowWithOptions(new Heyzap.HZBannerShowOptions { Position = Heyzap.HZBannerShowOptions.POSITION_BOTTOM });
         }
         else
         {
-
+            Heyzap.HZBannerAd.Hide();
         }
     }
 }

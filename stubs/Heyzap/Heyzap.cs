@@ -1,6 +1,7 @@
 // Stand-in for the Heyzap ad network's SDK: no ad network is reached. Fetch loads one ad at once; Show
 // prints a line and uses the ad up; a rewarded ad is always watched to its end here, and its result
-// reaches the display listener on the next frame. A banner prints its position when it first shows there.
+// reaches the display listener on the next frame. A banner prints its position when it first shows there,
+// and "banner hidden" when a shown banner is hidden.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -24,6 +25,7 @@ namespace Heyzap
     public static class HZBannerAd
     {
         public static void ShowWithOptions(HZBannerShowOptions showOptions) => Internal.HZLog.Banner(showOptions.Position);
+        public static void Hide() => Internal.HZLog.Banner(null);
     }
 
     public static class HZVideoAd
@@ -90,7 +92,7 @@ namespace Heyzap.Internal
         {
             if (banner == position) return;
             banner = position;
-            Print("banner " + position);
+            Print(position == null ? "banner hidden" : "banner " + position);
         }
 
         internal static void Print(string line)
