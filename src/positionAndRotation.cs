@@ -320,7 +320,7 @@ public class positionAndRotation : Photon.MonoBehaviour
 
     /// <summary>
     /// Marks the race as started, so a later disconnect pays nothing. After 10 s it hides the quick
-    /// race panel and plays the starting animation once, then hands off to brivalix.
+    /// race panel and plays the starting animation once, then hands off to yarisiBaslat.
     /// </summary>
     IEnumerator baslat()
     {
@@ -333,14 +333,14 @@ public class positionAndRotation : Photon.MonoBehaviour
             manken.GetComponent<Animation>().Play();
             once4 = false;
         }
-        StartCoroutine(brivalix());
+        StartCoroutine(yarisiBaslat());
     }
     /// <summary>
     /// Sets "emrecik", which lets traffic spawn and the cars' physics run. Six seconds later, the
     /// finish line is allowed to spawn and driving is enabled. That puts the start about 16 s after
     /// baslat begins.
     /// </summary>
-    IEnumerator brivalix()
+    IEnumerator yarisiBaslat()
     {
         PlayerPrefs.SetInt("emrecik",1);
         yield return new WaitForSeconds(6f);
