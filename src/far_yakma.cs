@@ -58,7 +58,7 @@ public class far_yakma : MonoBehaviour
                 }
                 // Off phase lasts 0.1 s before the next toggle, on phase 0.3 s, giving an uneven
                 // flash.
-                StartCoroutine(example(0.1f));
+                StartCoroutine(bekle(0.1f));
             }
 
             else
@@ -67,7 +67,7 @@ public class far_yakma : MonoBehaviour
                 {
                     isiklar[i].SetActive(true);
                     // Starts one coroutine per light; they all reset the same flag after 0.3 s.
-                    StartCoroutine(example(0.3f));
+                    StartCoroutine(bekle(0.3f));
                 }
             }
             // Blocks further toggles until a coroutine sets the flag back.
@@ -82,7 +82,7 @@ public class far_yakma : MonoBehaviour
         }
         stay = false;
     }
-    IEnumerator example(float wait)
+    IEnumerator bekle(float wait)
     {
         yield return new WaitForSeconds(wait);
 
