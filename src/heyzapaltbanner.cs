@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class heyzapaltbanner : MonoBehaviour
 {
-    public heyzapaltbanner()
-    {
-
-    }
     // Start is called before the first frame update
     void Start()
     {

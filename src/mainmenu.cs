@@ -210,11 +210,9 @@ public class mainmenu : MonoBehaviour {
 			gas [1].SetActive (true);
 		}
 
-		int sence = PlayerPrefs.GetInt ("Sensivity" );
-
 		// Stored sensitivity is used directly as the bar width. The default 300 fills the bar to
 		// the same width that a full scrollbar gives in sensivity().
-		sensivity_bar_real.gameObject.GetComponent<RectTransform> ().sizeDelta = new Vector2 ((float)sence, 32);
+		sensivity_bar_real.gameObject.GetComponent<RectTransform> ().sizeDelta = new Vector2 (PlayerPrefs.GetInt ("Sensivity"), 32);
 		// These three checks are separate ifs and their order matters. On the very first launch
 		// (ilk 0), mode 6 and scene 2 are started and ilk becomes 1. On the next menu load, ilk
 		// goes 1 to 2 and then to 3 in the same pass, so the coin panel shows exactly once.
